@@ -13,5 +13,10 @@ namespace BraneTor
 		[Static]
 		[Export ("performOperation:p1:")]
 		NSString PerformOperation (NSString operation, NSMutableDictionary value);
+
+		// +(void)setCallback:(DorvilioCallback _Nonnull)callback;
+		[Static]
+		[Export ("setCallback:")]
+		void SetCallback (DorvilioCallback callback);
 	}
 }
