@@ -173,9 +173,9 @@ namespace BraneTor
 		{
 			var vc = (NSString)DorvilioNativeExtension.PerformOperation (new NSString ("getVideoVc"), _dorvilioConfig.GetDorvilioConfig ());
 
-			// The value arrives as text and is parsed with the current culture, for example "2.5"
-			// gives 2.5f. Parse throws on null or non-numeric text.
-			float result = float.Parse (vc);
+			// The value arrives as text with a dot and is parsed with the invariant culture, for
+			// example "2.5" gives 2.5f. Parse throws on null or non-numeric text.
+			float result = float.Parse (vc, System.Globalization.CultureInfo.InvariantCulture);
 
 			return result;
 		}

@@ -98,7 +98,7 @@ namespace BraneTor.Tests
 		[Fact]
 		public void AnswersComeFromTheNativeText ()
 		{
-			CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
+			CultureInfo.CurrentCulture = new CultureInfo ("de-DE");
 
 			Assert.False (DorvilioManager.IsVideoAvailable ());
 			DorvilioNativeExtension.Answers ["isVideoAvailable"] = "True";
