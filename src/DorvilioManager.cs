@@ -164,28 +164,25 @@ namespace BraneTor
 
 			// The native side answers with text. Anything other than exactly "true", including
 			// null, counts as no video available.
-			var start = (NSString)DorvilioNativeExtension.PerformOperation (new NSString ("isVideoAvailable"), _dorvilioConfig.GetDorvilioConfig ());
+			var start = DorvilioNativeExtension.PerformOperation (new NSString ("isVideoAvailable"), _dorvilioConfig.GetDorvilioConfig ());
 
 			return start == "true";
 		}
 
 		public static float GetVideoVc ()
 		{
-			var vc = (NSString)DorvilioNativeExtension.PerformOperation (new NSString ("getVideoVc"), _dorvilioConfig.GetDorvilioConfig ());
+			var vc = DorvilioNativeExtension.PerformOperation (new NSString ("getVideoVc"), _dorvilioConfig.GetDorvilioConfig ());
 
 			// The value arrives as text with a dot and is parsed with the invariant culture, for
 			// example "2.5" gives 2.5f. Parse throws on null or non-numeric text.
-			float result = float.Parse (vc, System.Globalization.CultureInfo.InvariantCulture);
-
-			return result;
+			return float.Parse (vc, System.Globalization.CultureInfo.InvariantCulture);
 		}
 
 		public static String DorvilioSDKVersion ()
 		{
 
 			// The returned NSString is converted implicitly to a .NET string.
-			string result = DorvilioNativeExtension.PerformOperation (new NSString ("getDorvilioSDKVersion"), _dorvilioConfig.GetDorvilioConfig ());
-			return  result;
+			return DorvilioNativeExtension.PerformOperation (new NSString ("getDorvilioSDKVersion"), _dorvilioConfig.GetDorvilioConfig ());
 
 		}
 
