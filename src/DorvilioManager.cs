@@ -164,9 +164,9 @@ namespace BraneTor
 
 			// The native side answers with text. Anything other than exactly "true", including
 			// null, counts as no video available.
-			var start = DorvilioNativeExtension.PerformOperation (new NSString ("isVideoAvailable"), _dorvilioConfig.GetDorvilioConfig ());
+			var available = DorvilioNativeExtension.PerformOperation (new NSString ("isVideoAvailable"), _dorvilioConfig.GetDorvilioConfig ());
 
-			return start == "true";
+			return available == "true";
 		}
 
 		public static float GetVideoVc ()
@@ -289,10 +289,10 @@ namespace BraneTor
 			_dorvilioConfig.FacebookId = id;
 		}
 
-		public static void TwitterHandle (string id)
+		public static void TwitterHandle (string twitterHandle)
 		{
 
-			_dorvilioConfig.TwitterHandle = id;
+			_dorvilioConfig.TwitterHandle = twitterHandle;
 		}
 
 		public static void Education (string education)
